@@ -1,4 +1,4 @@
-// One test a job, through the example's scenes; the engine is static, so they share this class.
+// One test a job; the engine is static, so they share one class.
 using System;
 using System.IO;
 using System.Linq;
@@ -63,14 +63,16 @@ public class GameTests
     }
 
     [Fact]
-    public void RightButtonErasesAllButThePlane()
+    public void RightButtonErasesAllButThePlaneAndBrushes()
     {
         Load("Paint");
         Click(-2, -1);
         Game.Press(1, -2, -1, true);
         Game.Press(1, 0, 0, true);
+        Game.Press(1, 1, 6, true);
         Assert.Empty(Named("RedPaint"));
         Assert.NotNull(GameObject.Find("Plane"));
+        Assert.NotNull(GameObject.Find("YellowBrush"));
         Assert.StartsWith("0.35", log.ToString());
     }
 
@@ -146,7 +148,7 @@ public class GameTests
         Game.Press(0, 5, 5, false);
         Assert.Equal(new Vector3(10, 0, 0), spawner.endSlice - spawner.startSlice);
         UnityEngine.Object.Instantiate(spawner.cube, new Vector3(0, -8, 0), Quaternion.identity);
-        Game.Wait(0.3f);
+        Game.Wait(0.04f);
         Game.Press(0, 0, Engine.scene.Last().transform.position.y, true);
         Game.Wait(0.06f);
         var pieces = Named("Cube(Clone)(Clone)");

@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine, not Unity: the scene and one frame in Unity's order.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -55,7 +55,6 @@ public class GameObject : Object
 
     public static GameObject Find(string name) => Engine.scene.Find(o => o.name == name);
 
-    // Messages are found by name, private ones too.
     internal void Message(string method, params object[] args)
     {
         foreach (var b in components.OfType<MonoBehaviour>().ToArray())
@@ -152,7 +151,6 @@ public class MonoBehaviour : Behaviour
 
 public static class Physics
 {
-    // The nearest enabled collider that the ray meets.
     public static bool Raycast(Ray ray, out RaycastHit hitInfo)
     {
         var c = Engine.Colliders().OrderBy(c => c.Distance(ray)).FirstOrDefault(c => c.Distance(ray) < float.PositiveInfinity);

@@ -76,7 +76,7 @@ public class Painter : MonoBehaviour
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hit))
             {
-                if(hit.collider.gameObject != plane)
+                if(hit.collider.gameObject != plane && hit.collider.gameObject != redBrush && hit.collider.gameObject != blueBrush && hit.collider.gameObject != yellowBrush && hit.collider.gameObject != greenBrush)
                 {
                     Destroy(hit.collider.gameObject);
                     Debug.Log(hit.point.y);

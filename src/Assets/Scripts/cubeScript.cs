@@ -23,7 +23,7 @@ public class cubeScript : MonoBehaviour
         {
             heading = leftMarker.position - transform.position;
         }
-        if (transform.position.y > -7)
+        if (transform.position.y > -8)
         {
             transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
             float randomZ = Random.Range(0f, 3f);
