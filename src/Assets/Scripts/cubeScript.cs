@@ -26,9 +26,8 @@ public class cubeScript : MonoBehaviour
         if (transform.position.y > -8)
         {
             transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
-            float randomZ = Random.Range(0f, 3f);
             heading = (script.endSlice - script.startSlice).normalized * 2;
-            heading.y = randomZ;
+            heading.y = Random.Range(0f, 3f);
         }
         if(transform.localScale == new Vector3(0.2f, 0.2f, 0.2f))
         {
