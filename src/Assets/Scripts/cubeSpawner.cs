@@ -8,7 +8,7 @@ public class cubeSpawner : MonoBehaviour
     public Vector3 startSlice;
     public Vector3 endSlice;
     public GameObject zplane;
-    private Vector3 heading;
+    private Vector3 spawnPoint;
     // Start is called before the first frame update
     void Start()
     {
@@ -52,40 +52,40 @@ public class cubeSpawner : MonoBehaviour
         
         if(num == 1)
         {
-            heading = new Vector3(-10, -8, 0);
+            spawnPoint = new Vector3(-10, -8, 0);
         }
         if (num == 2)
         {
-            heading = new Vector3(-6, -8, 0);
+            spawnPoint = new Vector3(-6, -8, 0);
         }
         if (num == 3)
         {
-            heading = new Vector3(-4, -8, 0);
+            spawnPoint = new Vector3(-4, -8, 0);
         }
         if (num == 4)
         {
-            heading = new Vector3(0, -8, 0);
+            spawnPoint = new Vector3(0, -8, 0);
         }
         if (num == 5)
         {
-            heading = new Vector3(4, -8, 0);
+            spawnPoint = new Vector3(4, -8, 0);
         }
         if (num == 6)
         {
-            heading = new Vector3(10, -8, 0);
+            spawnPoint = new Vector3(10, -8, 0);
         }
 
         if (cubeNum < 5)
         {
-            Instantiate(cube, heading, Quaternion.identity);
+            Instantiate(cube, spawnPoint, Quaternion.identity);
         }
         if(cubeNum > 4 && cubeNum < 9)
         {
-            Instantiate(cube1, heading, Quaternion.identity);
+            Instantiate(cube1, spawnPoint, Quaternion.identity);
         }
         if(cubeNum == 9)
         {
-            Instantiate(cube2, heading, Quaternion.identity);
+            Instantiate(cube2, spawnPoint, Quaternion.identity);
         }
 
     }
